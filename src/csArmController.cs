@@ -1,0 +1,59 @@
+using UnityEngine;
+
+public class csArmController : MonoBehaviour {
+	public Transform ArmBody;
+	public Transform Arm2;
+	public Transform Arm3;
+	public Transform Arm4;
+	
+	public Transform ArmController;
+	
+	public Transform Arm2TargetPos;
+	public Transform Arm3TargetPos;
+	public Transform Arm4TargetPos;
+	
+	private float rotArmAngle;
+	private float stepArmLong;
+	
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		rotArmAngle = 0.0f;
+		stepArmLong = 0.0f;
+		
+		// Input times the maximum step per frame, added to the current pitch.
+		rotArmAngle = Global.gRotArmAngle * ConstValue.cMaxRotArmAngle;
+		Vector3 temp = ArmBody.localEulerAngles;
+		temp.x += rotArmAngle;
+		// Euler angles read back in 0..360, so a negative sum is wrapped first.
+		if(temp.x<=0)
+			temp.x += 360f;
+		
+		// Keeps pitch in 280..360: 0..90 snaps to 0, 90..280 snaps to 280, and 350 stays.
+		if(temp.x <=90f)
+			temp.x = 0.0f;
+		else if(temp.x <= 280f)
+			temp.x = 280f;
+		ArmBody.localEulerAngles = temp;
+		
+		//Arm Extension
+		stepArmLong = -Global.gStepArmLong * ConstValue.cMaxStepArmLong;
+		// Arm length lives in the z scale, clamped to cMinArmLong..cMaxArmLong.
+		Vector3 temp1 = ArmController.localScale;
+		temp1.z += stepArmLong;
+		if(temp1.z >= ConstValue.cMaxArmLong) 
+			temp1.z = ConstValue.cMaxArmLong;
+		else if(temp1.z <= ConstValue.cMinArmLong)
+			temp1.z = ConstValue.cMinArmLong;
+		ArmController.localScale = temp1; 
+		
+		// Segments snap to anchors after scaling, so they stay joined at any length.
+		Arm2.position = Arm2TargetPos.position;
+		Arm3.position = Arm3TargetPos.position;
+		Arm4.position = Arm4TargetPos.position;
+	}
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+
+/// <summary>
+/// A behaviour whose Start and Update are both empty, so it does nothing.
+/// </summary>
+public class csMyVisualTapManager : MonoBehaviour {
+
+    // Use this for initialization
+        void Start ()
+        {
+        }
+
+        // Update is called once per frame
+        void Update ()
+        {
+	
+        }
+}

@@ -1,0 +1,133 @@
+using UnityEngine;
+
+/// <summary>
+/// Result screen, plus a chained leaderboard submission of coins, then experience, then level time.
+/// </summary>
+public class csResultUI : MonoBehaviour {
+	public UILabel lblReason;
+	public UILabel lblGetCoins;
+	public UILabel lblLostCoins;
+	public UILabel lblGetExps;
+	public UILabel lblTime;
+	public UILabel lblBonusCoins;
+	public UILabel lblAllCoins;
+	public UILabel lblAllExps;
+	public UIButton btnExit;
+	public UIButton btnGameCenter;
+	public Camera[] cams;
+	public Camera visualcamera;
+	bool fCoinSubmit = false;
+	bool fExpSubmit = false;
+	bool fTimeSubmit = false;
+	public UILabel lblGameCenterResult;
+	
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// Buttons are disabled every frame and re-enabled only once the game is finished; the
+		// leaderboard button is never re-enabled here.
+		SetButtonDesable();
+		if(Global.GameState != ConstValue.gsFinished) {
+			return;
+		}
+		if(Global.waitingActiveGameObject != null) {
+			Global.waitingActiveGameObject.SetActive(true);
+			Global.waitingActiveGameObject = null;
+		}
+		SetButtonEnable();
+		
+		// Switches all gameplay cameras off so only the result camera renders.
+		for(int i=0;i<cams.Length;i++) {
+			cams[i].enabled = false;
+		}
+		visualcamera.enabled = true;
+		
+		lblReason.text = Global.gFinishedReason;
+		if(Global.gFinishedReason != ConstValue.rsAccomplished) {
+			lblReason.color = Color.blue;
+		}
+
+		lblGetCoins.text = "X " + Global.gGetCoins.ToString();
+		lblLostCoins.text = "X " + Global.gLostCoins.ToString();
+		lblGetExps.text = "X " + Global.gGetExps.ToString();
+		int nTotal = (int) Global.LevelTime;
+		// Seconds are not zero-padded, so 65 seconds shows as "1:5".
+		lblTime.text = (nTotal/60).ToString() + ":" + (nTotal%60).ToString();
+		lblBonusCoins.text = "X " + Global.gBonusCoins.ToString();
+		
+		lblAllCoins.text = "X " + Global.UserData.Coin.ToString();
+		lblAllExps.text = "X " + Global.UserData.Exp.ToString();
+		
+		// Each stage waits until the leaderboard call is no longer processing, then starts the
+		// next stage only if it succeeded; any failure ends the chain.
+		if(fCoinSubmit && !GLeaderboard.fProcessing) {
+			fCoinSubmit = false;
+			if(GLeaderboard.fProcessSuccess) {
+				fExpSubmit = true;
+	
+				kkk += "coin success and exp start\n";
+			}
+			else {
+				lblGameCenterResult.text = "Submit Failed!";
+				lblGameCenterResult.alpha = 1.0f;
+	kkk += "exp failed\n";
+				}
+		}
+		if(fExpSubmit && !GLeaderboard.fProcessing) {
+			fExpSubmit = false;
+			if(GLeaderboard.fProcessSuccess) {
+				fTimeSubmit = true;
+			// A level that was not accomplished gets a time of 100000 seconds, so it ranks behind
+			// every real completion time.
+			float lvTime = 100000.0f;
+			if(Global.gFinishedReason == ConstValue.rsAccomplished) {
+				lvTime = Global.LevelTime;
+			}
+				kkk += "exp success and level start\n";
+			}
+			else {
+				lblGameCenterResult.text = "Submit Failed!";
+				lblGameCenterResult.alpha = 1.0f;
+	
+	kkk += "exp failed\n";
+				}
+		}
+		if(fTimeSubmit && !GLeaderboard.fProcessing) {
+			fTimeSubmit = false;
+			if(GLeaderboard.fProcessSuccess) {
+				lblGameCenterResult.text = "Submit Success!";
+				lblGameCenterResult.alpha = 1.0f;
+	
+	kkk += "level success";
+			}
+			else {
+				lblGameCenterResult.text = "Sumit Failed!";
+				lblGameCenterResult.alpha = 1.0f;
+	
+	kkk += "level failed";
+			}
+		}
+	}
+	private void SetButtonEnable() {
+		btnExit.isEnabled = true;
+	}
+	private void SetButtonDesable() {
+		btnGameCenter.isEnabled = false;
+		btnExit.isEnabled = false;
+	}
+	private void btnExitClick() {
+		Application.LoadLevel("MainMenu");
+	}
+	
+	private void btnGameCenterClick() {
+		fCoinSubmit = true;
+	kkk = "coin start\n";
+	}
+	string kkk = string.Empty;
+	void OnGUI() {
+	}
+}
