@@ -7,6 +7,7 @@ using UnityEngine;
 public class AntiRollBar : MonoBehaviour {
 	public Transform WheelL;
 	public Transform WheelR;
+	public float AntiRollForce = 0f;
 	private WheelCollider WheelLCollider = null;
 	private WheelCollider WheelRCollider = null;
 	
@@ -26,7 +27,6 @@ public class AntiRollBar : MonoBehaviour {
 		// A wheel off the ground counts as fully extended (1).
 		float travelL = 1.0f;
 		float travelR = 1.0f;
-		float AntiRollForce = 0f;
 		
 		
 		bool groundedL = WheelLCollider.GetGroundHit(out hit );

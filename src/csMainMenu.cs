@@ -56,7 +56,8 @@ public class csMainMenu : MonoBehaviour {
             SndMain.Play();
         }
 
-        goRate.SetActive(false);
+        // The rate prompt shows until it is answered.
+        goRate.SetActive(Global.UserData.Reserve1 <= 0);
 
         if (Global.UserData.NoAds <= 0)
         {
@@ -192,6 +193,7 @@ public class csMainMenu : MonoBehaviour {
 
     void btnGameCenterClick()
     {
+        GLeaderboard.ShowAllLeaderboards();
     }
 
     void btnShopClick()

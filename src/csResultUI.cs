@@ -28,8 +28,7 @@ public class csResultUI : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Buttons are disabled every frame and re-enabled only once the game is finished; the
-		// leaderboard button is never re-enabled here.
+		// Buttons are disabled every frame and re-enabled only once the game is finished.
 		SetButtonDesable();
 		if(Global.GameState != ConstValue.gsFinished) {
 			return;
@@ -68,6 +67,7 @@ public class csResultUI : MonoBehaviour {
 			fCoinSubmit = false;
 			if(GLeaderboard.fProcessSuccess) {
 				fExpSubmit = true;
+				GLeaderboard.SubmitScore(ConstValue.GetLeaderboardID(-2), Global.UserData.Exp);
 	
 				kkk += "coin success and exp start\n";
 			}
@@ -87,6 +87,7 @@ public class csResultUI : MonoBehaviour {
 			if(Global.gFinishedReason == ConstValue.rsAccomplished) {
 				lvTime = Global.LevelTime;
 			}
+			GLeaderboard.SubmitScore(ConstValue.GetLeaderboardID(Global.gPlayingLevel), (int)lvTime);
 				kkk += "exp success and level start\n";
 			}
 			else {
@@ -105,7 +106,7 @@ public class csResultUI : MonoBehaviour {
 	kkk += "level success";
 			}
 			else {
-				lblGameCenterResult.text = "Sumit Failed!";
+				lblGameCenterResult.text = "Submit Failed!";
 				lblGameCenterResult.alpha = 1.0f;
 	
 	kkk += "level failed";
@@ -114,6 +115,7 @@ public class csResultUI : MonoBehaviour {
 	}
 	private void SetButtonEnable() {
 		btnExit.isEnabled = true;
+		btnGameCenter.isEnabled = true;
 	}
 	private void SetButtonDesable() {
 		btnGameCenter.isEnabled = false;
@@ -125,6 +127,7 @@ public class csResultUI : MonoBehaviour {
 	
 	private void btnGameCenterClick() {
 		fCoinSubmit = true;
+		GLeaderboard.SubmitScore(ConstValue.GetLeaderboardID(-1), Global.UserData.Coin);
 	kkk = "coin start\n";
 	}
 	string kkk = string.Empty;

@@ -193,22 +193,26 @@ namespace UnityEngine {
 	}
 
 	public class MonoBehaviour : Behaviour {
+		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
+
 		// Calls a method of any access by name, as Unity calls its messages.
 		public bool Call(string methodName, object value = null) {
-			for(Type t = GetType(); t != typeof(MonoBehaviour); t = t.BaseType) {
-				foreach(MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
-					if(m.Name != methodName) continue;
-					ParameterInfo[] ps = m.GetParameters();
-					if(ps.Length > 1 || ps.Length == 1 && value == null) continue;
-					try {
-						m.Invoke(m.IsStatic ? null : this, ps.Length == 0 ? null : new object[] { value });
-					} catch(TargetInvocationException e) {
-						System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
-					}
-					return true;
-				}
+			MethodInfo m;
+			if(!methods.TryGetValue((GetType(), methodName), out m)) {
+				for(Type t = GetType(); m == null && t != typeof(MonoBehaviour); t = t.BaseType)
+					m = t.GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+						.FirstOrDefault(x => x.Name == methodName && x.GetParameters().Length <= 1);
+				methods[(GetType(), methodName)] = m;
 			}
-			return false;
+			if(m == null) return false;
+			int n = m.GetParameters().Length;
+			if(n == 1 && value == null) return false;
+			try {
+				m.Invoke(m.IsStatic ? null : this, n == 0 ? null : new object[] { value });
+			} catch(TargetInvocationException e) {
+				System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+			}
+			return true;
 		}
 	}
 }
