@@ -9,7 +9,7 @@ public static class Program {
 		Host.Load("MainMenu");
 		Host.Frame();
 		GameObject menu = GameObject.Find("MainMenu");
-		Console.WriteLine("Main menu: coins " + Text("lblCoins") + ", exp " + Text("lblExp") + ", rate prompt shown: " + GameObject.Find("RatePrompt"));
+		Console.WriteLine("Main menu: coins " + Text("lblCoins") + ", exp " + Text("lblExp") + ", rate prompt shown " + (GameObject.Find("RatePrompt") != null));
 		Host.Press(menu, "btnNextClick");
 		Console.WriteLine("Next: " + menu.GetComponent<csMainMenu>().spriteLevel.spriteName + ", needs " + Text("lblNeededCoins") + ", pays " + Text("lblGetableCoins") + ", exp " + Text("lblNewExp"));
 		Host.Press(menu, "btnPrevClick");
