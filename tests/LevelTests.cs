@@ -79,7 +79,10 @@ public class LevelTests {
 		Assert.Same(floor, Global.waitingActiveGameObject);
 		Assert.Single(Global.TargetBuilding);
 		Assert.All(Targets(), t => Assert.True(t));
-		Host.Frames(499);
+		Host.Frame();
+		Assert.Equal("9", GameObject.Find("lblWaitingTime").GetComponent<UILabel>().text);
+		Assert.StartsWith("Hurry up!", GameObject.Find("lblWaitingText").GetComponent<UILabel>().text);
+		Host.Frames(498);
 		Assert.False(floor.activeSelf);
 		Host.Frame();
 		Assert.True(floor.activeSelf);
