@@ -47,7 +47,7 @@ public static class PlayGameServices {
 
 	public static void submitScore(string leaderboardId, long score) {
 		if(debugLog) Debug.Log("submitScore " + leaderboardId + " " + score);
-		if(string.IsNullOrEmpty(leaderboardId) || !signedIn) {
+		if(string.IsNullOrEmpty(leaderboardId)) {
 			GPGManager.SubmitFailed(leaderboardId, "no leaderboard");
 			return;
 		}
