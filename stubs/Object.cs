@@ -103,7 +103,6 @@ namespace UnityEngine {
 			return v;
 		}
 
-		public override string ToString() { return name; }
 	}
 
 	public class GameObject : Object {
@@ -114,7 +113,6 @@ namespace UnityEngine {
 		public bool activeSelf { get; internal set; }
 		public Transform transform { get; private set; }
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) {
 			this.name = name;
 			activeSelf = true;
@@ -185,7 +183,6 @@ namespace UnityEngine {
 		public Collider collider { get { return go.collider; } }
 		public Camera camera { get { return go.camera; } }
 		public AudioSource audio { get { return go.audio; } }
-		public void SendMessage(string methodName) { go.SendMessage(methodName); }
 	}
 
 	public class Behaviour : Component {

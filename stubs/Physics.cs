@@ -2,9 +2,7 @@
 // forces are only summed, and the host reports contacts with a Collision.
 namespace UnityEngine {
 	// A box: its transform's position and lossy scale.
-	public class Collider : Component {
-		public bool enabled = true;
-	}
+	public class Collider : Component { }
 
 	public class WheelCollider : Collider {
 		public float radius = 0.5f;
@@ -19,7 +17,6 @@ namespace UnityEngine {
 			RaycastHit r;
 			if(!Physics.Raycast(transform.position, -transform.up, out r) || r.distance > radius + suspensionDistance) return false;
 			hit.point = r.point;
-			hit.collider = r.collider;
 			return true;
 		}
 	}
@@ -28,12 +25,10 @@ namespace UnityEngine {
 		public Vector3 point;
 		public float distance;
 		public Collider collider;
-		public Transform transform { get { return collider == null ? null : collider.transform; } }
 	}
 
 	public struct WheelHit {
 		public Vector3 point;
-		public Collider collider;
 	}
 
 	public static class Physics {
@@ -46,7 +41,7 @@ namespace UnityEngine {
 				if(!go.activeInHierarchy) continue;
 				foreach(Component k in go.components) {
 					Collider c = k as Collider;
-					if(c == null || c is WheelCollider || !c.enabled) continue;
+					if(c == null || c is WheelCollider) continue;
 					float t = Enter(origin, d, c.transform.position, c.transform.lossyScale);
 					if(t >= 0 && t < best) {
 						best = t;

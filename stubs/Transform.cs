@@ -23,7 +23,6 @@ namespace UnityEngine {
 				rotation = r;
 			}
 		}
-		public int childCount { get { return children.Count; } }
 
 		public Transform FindChild(string path) {
 			Transform t = this;
@@ -69,7 +68,6 @@ namespace UnityEngine {
 
 		public Vector3 up { get { return rotation * Vector3.up; } }
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
-		public Vector3 right { get { return rotation * Vector3.right; } }
 
 		public void LookAt(Transform target) { LookAt(target.position); }
 		public void LookAt(Vector3 target) {

@@ -61,14 +61,14 @@ public class ServiceTests {
 		Assert.False(child);
 		Assert.NotNull(hand.transform.FindChild("Axe"));
 		eq.Replace(InvBaseItem.Slot.Weapon, null);
-		Assert.Equal(0, hand.transform.childCount);
+		Assert.Null(hand.transform.FindChild("Axe"));
 
 		EquipRandomItem button = new GameObject("Random").AddComponent<EquipRandomItem>();
-		button.SendMessage("OnClick");
+		button.gameObject.SendMessage("OnClick");
 		button.equipment = eq;
-		button.SendMessage("OnClick");
-		Assert.NotNull(eq.GetItem(InvBaseItem.Slot.Weapon));
-		Assert.Equal(1, hand.transform.childCount);
+		button.gameObject.SendMessage("OnClick");
+		InvGameItem item = eq.GetItem(InvBaseItem.Slot.Weapon);
+		Assert.NotNull(hand.transform.FindChild(item.baseItem.attachment.name));
 	}
 
 	[Fact]
@@ -82,21 +82,21 @@ public class ServiceTests {
 		slot.storage = storage;
 		slot.slot = 2;
 		UIItemSlot.itemInHand = b;
-		slot.SendMessage("OnClick");
+		slot.gameObject.SendMessage("OnClick");
 		Assert.Same(a, UIItemSlot.itemInHand);
 		Assert.Same(b, storage.GetItem(2));
 
 		UIEquipmentSlot head = new GameObject("HeadSlot").AddComponent<UIEquipmentSlot>();
 		head.slot = InvBaseItem.Slot.Head;
-		head.SendMessage("OnClick");
+		head.gameObject.SendMessage("OnClick");
 		Assert.Same(a, UIItemSlot.itemInHand);
 		head.equipment = new GameObject("Unit").AddComponent<InvEquipment>();
-		head.SendMessage("OnClick");
+		head.gameObject.SendMessage("OnClick");
 		Assert.Null(UIItemSlot.itemInHand);
 		Assert.Same(a, head.equipment.GetItem(InvBaseItem.Slot.Head));
 		slot.storage = null;
 		UIItemSlot.itemInHand = b;
-		slot.SendMessage("OnClick");
+		slot.gameObject.SendMessage("OnClick");
 		Assert.Same(b, UIItemSlot.itemInHand);
 	}
 
