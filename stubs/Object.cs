@@ -1,7 +1,6 @@
 // Stand-in for UnityEngine's object model (Object, GameObject, Component, Behaviour, MonoBehaviour):
 // the members src calls, a scene list the host walks, and Unity's destroy and copy rules.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;

@@ -2,7 +2,6 @@ using UnityEngine;
 using Xunit;
 
 public class FinishTests {
-	static string Text(string name) { return GameObject.Find(name).GetComponent<UILabel>().text; }
 
 	static void FillAll() {
 		foreach(string k in new[] { "1", "2", "3" }) {
@@ -17,12 +16,12 @@ public class FinishTests {
 		int coins = Global.UserData.Coin;
 		Global.UserData.Coin -= 25;
 		Host.Frame();
-		Assert.Equal((coins - 10).ToString(), Text("lblCoin"));
+		Assert.Equal((coins - 10).ToString(), Game.Text("lblCoin"));
 		Host.Frames(3);
-		Assert.Equal((coins - 25).ToString(), Text("lblCoin"));
+		Assert.Equal((coins - 25).ToString(), Game.Text("lblCoin"));
 		Global.UserData.Coin = coins;
 		Host.Frames(3000);
-		Assert.Equal("1:0", Text("lblTime"));
+		Assert.Equal("1:0", Game.Text("lblTime"));
 
 		FillAll();
 		Assert.Equal(2000, Global.gBonusCoins);
@@ -73,10 +72,10 @@ public class FinishTests {
 		csResultUI r = Host.Find<csResultUI>();
 		Assert.All(r.cams, c => Assert.False(c.enabled));
 		Assert.True(r.visualcamera.enabled);
-		Assert.Equal("Accomplished!", Text("lblReason"));
+		Assert.Equal("Accomplished!", Game.Text("lblReason"));
 		Assert.Equal(Color.white.r, r.lblReason.color.r);
 		Assert.Equal(new[] { "X 1000", "X 0", "X 1", "0:2", "X 2000", "X " + Global.UserData.Coin, "X 1" },
-			new[] { Text("lblGetCoins"), Text("lblLostCoins"), Text("lblGetExps"), Text("lblTime"), Text("lblBonusCoins"), Text("lblAllCoins"), Text("lblAllExps") });
+			new[] { Game.Text("lblGetCoins"), Game.Text("lblLostCoins"), Game.Text("lblGetExps"), Game.Text("lblTime"), Game.Text("lblBonusCoins"), Game.Text("lblAllCoins"), Game.Text("lblAllExps") });
 		Assert.True(r.btnExit.isEnabled);
 		Assert.True(r.btnGameCenter.isEnabled);
 
@@ -84,7 +83,7 @@ public class FinishTests {
 		Host.Press(r.gameObject, "btnGameCenterClick");
 		Assert.Equal(new[] { "submitScore YOUR_LEADERBOARD_ID_M1 " + Global.UserData.Coin, "submitScore YOUR_LEADERBOARD_ID_M2 1", "submitScore YOUR_LEADERBOARD_ID_1 2" },
 			Debug.messages.FindAll(s => s.StartsWith("submitScore")));
-		Assert.Equal("Submit Success!", Text("lblGameCenterResult"));
+		Assert.Equal("Submit Success!", Game.Text("lblGameCenterResult"));
 		Host.Press(r.gameObject, "btnExitClick");
 		Assert.Equal("MainMenu", Host.scene);
 	}
@@ -96,7 +95,7 @@ public class FinishTests {
 		Host.Contact(Host.Find<csCraneMove>().gameObject, Game.Wall("BUILDWALL"));
 		Host.Frames(2);
 		csResultUI r = Host.Find<csResultUI>();
-		Assert.Equal("Building Destroyed!", Text("lblReason"));
+		Assert.Equal("Building Destroyed!", Game.Text("lblReason"));
 		Assert.Equal(Color.blue.b, r.lblReason.color.b);
 		Assert.Equal(0f, r.lblReason.color.r);
 		Host.Press(r.gameObject, "btnGameCenterClick");
@@ -105,7 +104,7 @@ public class FinishTests {
 		PlayGameServices.offline = true;
 		PlayGameServices.signedIn = false;
 		Host.Press(r.gameObject, "btnGameCenterClick");
-		Assert.Equal("Submit Failed!", Text("lblGameCenterResult"));
+		Assert.Equal("Submit Failed!", Game.Text("lblGameCenterResult"));
 	}
 
 	[Fact]

@@ -61,6 +61,8 @@ public static class Game {
 		return null;
 	}
 
+	public static string Text(string label) { return GameObject.Find(label).GetComponent<UILabel>().text; }
+
 	public static GameObject Wall(string tag) {
 		GameObject go = new GameObject(tag);
 		go.tag = tag;

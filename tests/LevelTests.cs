@@ -80,8 +80,8 @@ public class LevelTests {
 		Assert.Single(Global.TargetBuilding);
 		Assert.All(Targets(), t => Assert.True(t));
 		Host.Frame();
-		Assert.Equal("9", GameObject.Find("lblWaitingTime").GetComponent<UILabel>().text);
-		Assert.StartsWith("Hurry up!", GameObject.Find("lblWaitingText").GetComponent<UILabel>().text);
+		Assert.Equal("9", Game.Text("lblWaitingTime"));
+		Assert.StartsWith("Hurry up!", Game.Text("lblWaitingText"));
 		Host.Frames(498);
 		Assert.False(floor.activeSelf);
 		Host.Frame();

@@ -8,22 +8,21 @@ public class MenuTests {
 		return GameObject.Find("MainMenu");
 	}
 	static GameObject Rate() { return Menu().transform.FindChild("RatePrompt").gameObject; }
-	static string Text(string name) { return GameObject.Find(name).GetComponent<UILabel>().text; }
 
 	[Fact]
 	public void MainMenuShowsTheLevelAndItsNeedAndLoadsTheBriefing() {
 		Game.Fresh();
 		GameObject menu = Menu();
 		csMainMenu m = menu.GetComponent<csMainMenu>();
-		Assert.Equal("X 500", Text("lblCoins"));
-		Assert.Equal("X 0", Text("lblExp"));
+		Assert.Equal("X 500", Game.Text("lblCoins"));
+		Assert.Equal("X 0", Game.Text("lblExp"));
 		Global.UserData = null;
 		Global.LoadData();
 		Assert.Equal(500, Global.UserData.Coin);
 
 		Host.Press(menu, "btnNextClick");
 		Assert.Equal("Level2", m.spriteLevel.spriteName);
-		Assert.Equal(new[] { "2000", "X 0 ~ 6000", "4" }, new[] { Text("lblNeededCoins"), Text("lblGetableCoins"), Text("lblNewExp") });
+		Assert.Equal(new[] { "2000", "X 0 ~ 6000", "4" }, new[] { Game.Text("lblNeededCoins"), Game.Text("lblGetableCoins"), Game.Text("lblNewExp") });
 		Assert.False(m.btnStart.isEnabled);
 		Assert.True(m.spriteLocked.activeSelf);
 
@@ -123,7 +122,7 @@ public class MenuTests {
 		Global.gPlayingLevel = 3;
 		Host.Load("Train1");
 		Host.Frame();
-		Assert.Equal(new[] { "X 300", "X 900", "X 1800" }, new[] { Text("lblCrateCost1"), Text("lblCrateCost2"), Text("lblCrateCost3") });
+		Assert.Equal(new[] { "X 300", "X 900", "X 1800" }, new[] { Game.Text("lblCrateCost1"), Game.Text("lblCrateCost2"), Game.Text("lblCrateCost3") });
 		Host.Press(GameObject.Find("Train"), "btnReadyClick");
 		Assert.Equal("GameLevel", Host.scene);
 	}
