@@ -68,14 +68,14 @@ namespace UnityEngine {
 	}
 
 	public static class SystemInfo {
-		// This machine's memory in MB, as MemTotal gives it.
-		public static int systemMemorySize {
-			get {
-				foreach(string l in File.ReadLines("/proc/meminfo"))
-					if(l.StartsWith("MemTotal:")) return (int)(long.Parse(l.Split(' ', StringSplitOptions.RemoveEmptyEntries)[1]) / 1024);
-				return 0;
-			}
+		// This machine's memory in MB, as MemTotal gives it, read once.
+		static readonly int memory = ReadMemory();
+		static int ReadMemory() {
+			foreach(string l in File.ReadLines("/proc/meminfo"))
+				if(l.StartsWith("MemTotal:")) return (int)(long.Parse(l.Split(' ', StringSplitOptions.RemoveEmptyEntries)[1]) / 1024);
+			return 0;
 		}
+		public static int systemMemorySize { get { return memory; } }
 		public static int graphicsMemorySize { get { return 0; } }
 	}
 
