@@ -47,6 +47,10 @@ public class csTimer : MonoBehaviour
             Global.gBaseBuilding = baseBuilding;
 
             Global.waitingActiveGameObject = null;
+            Global.activeTime = 0;
+
+            Global.fCrateAttatched = false;
+            Global.tAttatchedCrate = null;
 
             Global.gSndComplete = SndComplete;
             Global.gSndBroken = SndBroken;

@@ -42,6 +42,33 @@ public class LevelTests {
 		Host.Frame();
 		Assert.Equal(new Vector3(20, 0, 0), GameObject.Find("CraneSet").transform.position);
 		Assert.Null(GameObject.Find("AdCraneSet"));
+
+		// Left by Pause -> Main menu 3.2 s into a building wait with a crate hooked: the next
+		// level's hook takes a crate and its first wait runs the full 10 s.
+		Game.Level(2);
+		Drop("CRATE1", Global.TargetCratePos1, 0);
+		Drop("CRATE2", Global.TargetCratePos2, 0);
+		Drop("CRATE3", Global.TargetCratePos3, 0);
+		Host.Frames(160);
+		Play.HookCrate(Game.Crate("CRATE1"));
+		Assert.True(Global.fCrateAttatched);
+		Host.Press(GameObject.Find("ControllerUI"), "btnPauseClick");
+		Host.Press(GameObject.Find("PauseUI"), "btnMainMenuClick");
+		Host.Frame();
+		Host.Press(GameObject.Find("MainMenu"), "btnNextClick");
+		Host.Press(GameObject.Find("MainMenu"), "btnStartClick");
+		Host.Frame();
+		Host.Press(GameObject.Find("Train"), "btnReadyClick");
+		Host.Frame();
+		Assert.Null(Global.tAttatchedCrate);
+		GameObject crate = Game.Crate("CRATE1");
+		Play.HookCrate(crate);
+		Assert.Same(crate.transform, Global.tAttatchedCrate);
+		Drop("CRATE1", Global.TargetCratePos1, 0);
+		Drop("CRATE2", Global.TargetCratePos2, 0);
+		Drop("CRATE3", Global.TargetCratePos3, 0);
+		Host.Frame();
+		Assert.Equal("9", Game.Text("lblWaitingTime"));
 	}
 
 	[Fact]
