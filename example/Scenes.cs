@@ -33,6 +33,14 @@ public static class Scenes {
 		return go;
 	}
 
+	// A building piece, its wall off to the side of the site so that no ray of the hook or the wheels
+	// meets it.
+	static GameObject Building(string name) {
+		GameObject go = Obj(name);
+		Box("Wall", go.transform, new Vector3(0, 1, 30), new Vector3(8, 2, 1), "BUILDWALL");
+		return go;
+	}
+
 	static UIButton Button(string name, Transform parent) { return Add<UIButton>(name, parent); }
 	static UISprite Sprite(string name, Transform parent) { return Add<UISprite>(name, parent); }
 	static UILabel Label(string name, Transform parent) { return Add<UILabel>(name, parent); }
@@ -72,6 +80,15 @@ public static class Scenes {
 		Add<csTargetBuildingManager>("TargetBuildingManager");
 		Box("Ground", null, new Vector3(0, -0.5f, 0), new Vector3(400, 1, 400), "GROUND");
 		Add<GoogleAnalytics>("GoogleAnalytics");
+		// The site's walls and the rubbish bin stand beyond every crate, target and truck position.
+		Transform site = Obj("SiteWalls").transform;
+		for(int s = -1; s <= 1; s += 2) {
+			Box("WallX", site, new Vector3(60 * s, 1, 0), new Vector3(1, 2, 120), "WALLGROUP");
+			Box("WallZ", site, new Vector3(0, 1, 60 * s), new Vector3(120, 2, 1), "WALLGROUP");
+		}
+		Transform rubbish = Obj("Rubbish", null, -35).transform;
+		Box("RubbishBin", rubbish, new Vector3(0, 0.25f, 0), new Vector3(4, 0.5f, 4), "RUBBISH").AddComponent<csRubbish>();
+		Box("RubbishWall", rubbish, new Vector3(0, 1, 2), new Vector3(4, 2, 0.2f), "RUBBISHWALL");
 
 		Transform cams = Obj("Cameras").transform;
 		Camera back = Add<Camera>("BackCamera", cams), top = Add<Camera>("TopCamera", cams);
@@ -97,7 +114,7 @@ public static class Scenes {
 		t.partCoinUp = Add<ParticleSystem>("partCoinUp");
 		t.partCoinDown = Add<ParticleSystem>("partCoinDown");
 		t.partBuildBroken = Add<ParticleSystem>("partBuildBroken");
-		t.baseBuilding = Obj("BaseBuilding");
+		t.baseBuilding = Building("BaseBuilding");
 		t.SndBroken = Sound("SndBroken", null).gameObject;
 		t.SndSuccess = Sound("SndSuccess", null).gameObject;
 		t.SndComplete = Sound("SndComplete", null).gameObject;
@@ -145,6 +162,7 @@ public static class Scenes {
 		r.btnExit = Button("btnExit", r.transform);
 		r.btnGameCenter = Button("btnGameCenter", r.transform);
 		r.lblGameCenterResult = Label("lblGameCenterResult", r.transform);
+		r.lblGameCenterResult.gameObject.AddComponent<cslblFlash>();
 		r.cams = new[] { back, top, mirror, cc.camControlUI };
 		r.visualcamera = cc.camResult;
 
@@ -170,8 +188,8 @@ public static class Scenes {
 		Resources.Add("Building/TargetPoses", poses);
 		Resources.Add("CraneSet/AdCraneSet", Crane("AdCraneSet"));
 		Resources.Add("CraneSet/CraneSet", Crane("CraneSet"));
-		Resources.Add("Building/Roof", Obj("Roof"));
-		Resources.Add("Building/Floor", Obj("Floor"));
+		Resources.Add("Building/Roof", Building("Roof"));
+		Resources.Add("Building/Floor", Building("Floor"));
 		for(int k = 1; k <= 3; k++)
 			Resources.Add("Building/TargetCratePos" + k, Box("TargetCratePos" + k, null, Vector3.zero, new Vector3(2, 0.1f, 2), "TARGET" + k));
 		// Set i holds six markers, so levels 1..L have the 6 x L that 2 x L sets of three need.

@@ -80,10 +80,14 @@ public class FinishTests {
 		Assert.True(r.btnGameCenter.isEnabled);
 
 		Debug.messages.Clear();
+		Assert.Equal(0f, r.lblGameCenterResult.alpha);
 		Host.Press(r.gameObject, "btnGameCenterClick");
+		Assert.InRange(r.lblGameCenterResult.alpha, 0.98f, 1f);
 		Assert.Equal(new[] { "submitScore YOUR_LEADERBOARD_ID_M1 " + Global.UserData.Coin, "submitScore YOUR_LEADERBOARD_ID_M2 1", "submitScore YOUR_LEADERBOARD_ID_1 2" },
 			Debug.messages.FindAll(s => s.StartsWith("submitScore")));
 		Assert.Equal("Submit Success!", Game.Text("lblGameCenterResult"));
+		Host.Frames(50);
+		Assert.InRange(r.lblGameCenterResult.alpha, 0.48f, 0.5f);
 		Host.Press(r.gameObject, "btnExitClick");
 		Assert.Equal("MainMenu", Host.scene);
 	}
@@ -92,7 +96,7 @@ public class FinishTests {
 	public void ALostLevelShowsItsReasonInBlueAndSubmitsTheSlowestTime() {
 		Game.Level(1);
 		Global.UserData.Coin = 500;
-		Host.Contact(Host.Find<csCraneMove>().gameObject, Game.Wall("BUILDWALL"));
+		Host.Contact(Host.Find<csCraneMove>().gameObject, Game.Tagged("BUILDWALL"));
 		Host.Frames(2);
 		csResultUI r = Host.Find<csResultUI>();
 		Assert.Equal("Building Destroyed!", Game.Text("lblReason"));

@@ -63,9 +63,6 @@ public static class Game {
 
 	public static string Text(string label) { return GameObject.Find(label).GetComponent<UILabel>().text; }
 
-	public static GameObject Wall(string tag) {
-		GameObject go = new GameObject(tag);
-		go.tag = tag;
-		return go;
-	}
+	// The scene's first active object with that tag.
+	public static GameObject Tagged(string tag) { return GameObject.FindGameObjectsWithTag(tag)[0]; }
 }

@@ -146,7 +146,7 @@ public class LevelTests {
 		Assert.Equal(coins - 100 - 300 - 600, Global.UserData.Coin);
 		Assert.Equal(1000, Global.gLostCoins);
 
-		Drop("CRATE3", Game.Wall("WALLGROUP"), 0);
+		Drop("CRATE3", Game.Tagged("WALLGROUP"), 0);
 		Assert.Equal(0, Global.RemainCrateCount3);
 	}
 
@@ -157,14 +157,14 @@ public class LevelTests {
 		Drop("CRATE1", GameObject.Find("Ground"), 2);
 		Assert.Equal(coins, Global.UserData.Coin);
 		Assert.Equal(100, Global.gLostCoins);
-		Drop("CRATE1", Game.Wall("BUILDWALL"), 0);
+		Drop("CRATE1", Game.Tagged("BUILDWALL"), 0);
 		Assert.False(Global.fBuildingDestroyed);
 	}
 
 	[Fact]
 	public void ABuildingWallKnocksTheLastPieceDownOrDestroysTheBuilding() {
 		Game.Level(2);
-		Drop("CRATE1", Game.Wall("BUILDWALL"), 0);
+		Drop("CRATE1", Game.Tagged("BUILDWALL"), 0);
 		Assert.True(Global.fBuildingDestroyed);
 		Host.Frame();
 		Assert.Equal(ConstValue.rsBuildingDestroyed, Global.gFinishedReason);
@@ -177,7 +177,7 @@ public class LevelTests {
 		Drop("CRATE3", Global.TargetCratePos3, 0);
 		GameObject built = (GameObject)Global.ConstructedList[0];
 		built.SetActive(true);
-		Drop("CRATE1", Game.Wall("BUILDWALL"), 0);
+		Drop("CRATE1", built.transform.FindChild("Wall").gameObject, 0);
 		Assert.False(Global.fBuildingDestroyed);
 		Assert.Empty(Global.ConstructedList);
 		Assert.False(built.activeSelf);
@@ -189,10 +189,10 @@ public class LevelTests {
 		Game.Level(1);
 		int coins = Global.UserData.Coin;
 		Global.fCrateAttatched = true;
-		Drop("CRATE2", Game.Wall("RUBBISH"), 0);
+		Drop("CRATE2", Game.Tagged("RUBBISH"), 0);
 		Assert.Equal(coins, Global.UserData.Coin);
 		Global.fCrateAttatched = false;
-		Drop("CRATE2", Game.Wall("RUBBISH"), 0);
+		Drop("CRATE2", Game.Tagged("RUBBISH"), 0);
 		Assert.Equal(coins + 300, Global.UserData.Coin);
 		Assert.Equal(1, Global.CompleteCrateCount);
 		Assert.Equal(1, Global.RemainCrateCount2);
