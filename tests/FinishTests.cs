@@ -3,13 +3,6 @@ using Xunit;
 
 public class FinishTests {
 
-	static void FillAll() {
-		foreach(string k in new[] { "1", "2", "3" }) {
-			GameObject crate = Game.Crate("CRATE" + k);
-			Host.Contact(crate, GameObject.FindGameObjectsWithTag("TARGET" + k)[0]);
-		}
-	}
-
 	[Fact]
 	public void FinishingTheBuildingPaysTheBonusAndEndsTheLevel() {
 		Game.Level(1);
@@ -23,7 +16,7 @@ public class FinishTests {
 		Host.Frames(3000);
 		Assert.Equal("1:0", Game.Text("lblTime"));
 
-		FillAll();
+		Game.FillTargets();
 		Assert.Equal(2000, Global.gBonusCoins);
 		Assert.Equal(1, Global.gGetExps);
 		Assert.Equal(coins + 1000 + 2000, Global.UserData.Coin);
@@ -67,7 +60,7 @@ public class FinishTests {
 	public void ResultsShowTheLabelsAndGameCenterSubmitsCoinsExpThenTime() {
 		Game.Level(1);
 		Host.Frames(100);
-		FillAll();
+		Game.FillTargets();
 		Host.Frame();
 		csResultUI r = Host.Find<csResultUI>();
 		Assert.All(r.cams, c => Assert.False(c.enabled));

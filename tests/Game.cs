@@ -61,6 +61,16 @@ public static class Game {
 		return null;
 	}
 
+	// A crate of each kind set gently on the target of its kind.
+	public static void FillTargets() {
+		GameObject[] targets = { Global.TargetCratePos1, Global.TargetCratePos2, Global.TargetCratePos3 };
+		for(int k = 0; k < 3; k++) {
+			GameObject crate = Crate("CRATE" + (k + 1));
+			crate.GetComponent<csCrate>().DropingH = 0;
+			Host.Contact(crate, targets[k]);
+		}
+	}
+
 	public static string Text(string label) { return GameObject.Find(label).GetComponent<UILabel>().text; }
 
 	// The scene's first active object with that tag.

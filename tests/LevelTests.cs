@@ -11,12 +11,6 @@ public class LevelTests {
 		Host.Contact(crate, on);
 	}
 
-	static void FillTargets() {
-		Drop("CRATE1", Global.TargetCratePos1, 0);
-		Drop("CRATE2", Global.TargetCratePos2, 0);
-		Drop("CRATE3", Global.TargetCratePos3, 0);
-	}
-
 	[Fact]
 	public void LevelSetUpPlacesCratesTargetsBuildingAndCrane() {
 		Game.Level(2);
@@ -52,7 +46,7 @@ public class LevelTests {
 		// Left by Pause -> Main menu 3.2 s into a building wait with a crate hooked: the next
 		// level's hook takes a crate and its first wait runs the full 10 s.
 		Game.Level(2);
-		FillTargets();
+		Game.FillTargets();
 		Host.Frames(160);
 		Play.HookCrate(Game.Crate("CRATE1"));
 		Assert.True(Global.fCrateAttatched);
@@ -68,7 +62,7 @@ public class LevelTests {
 		GameObject crate = Game.Crate("CRATE1");
 		Play.HookCrate(crate);
 		Assert.Same(crate.transform, Global.tAttatchedCrate);
-		FillTargets();
+		Game.FillTargets();
 		Host.Frame();
 		Assert.Equal("9", Game.Text("lblWaitingTime"));
 	}
@@ -174,7 +168,7 @@ public class LevelTests {
 		Assert.True(Host.Find<csTimer>().partBuildBroken.isPlaying);
 
 		Game.Level(2);
-		FillTargets();
+		Game.FillTargets();
 		GameObject built = (GameObject)Global.ConstructedList[0];
 		built.SetActive(true);
 		Drop("CRATE1", built.transform.FindChild("Wall").gameObject, 0);
