@@ -304,7 +304,7 @@ public class Global : MonoBehaviour {
 			return true;
 		}
 
-		if(RemainCrateCount1 <= 0 || RemainCrateCount2 <= 0 && RemainCrateCount3 <= 0)
+		if(RemainCrateCount1 <= 0 && RemainCrateCount2 <= 0 && RemainCrateCount3 <= 0)
 		{
 			gFinishedReason = ConstValue.rsCrateLost;
 			return true;

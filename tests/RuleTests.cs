@@ -55,10 +55,11 @@ public class RuleTests {
 		Global.fBuildingDestroyed = false;
 		Assert.Equal(ConstValue.rsAccomplished, Ends());
 		Global.TargetBuilding.Add(new GameObject("Roof"));
+		Assert.Null(Ends());
+		Global.RemainCrateCount2 = Global.RemainCrateCount3 = 0;
 		Assert.Equal(ConstValue.rsCrateLost, Ends());
 
 		Global.gPlayingLevel = 0;
-		Global.RemainCrateCount2 = Global.RemainCrateCount3 = 0;
 		Global.CompleteCrateCount = 14;
 		Assert.Equal(ConstValue.rsCrateLost, Ends());
 		Global.CompleteCrateCount = 15;
