@@ -188,9 +188,11 @@ public class csCrate : MonoBehaviour {
 				Global.gSndComplete.audio.Play();
 			}
 			Global.gGetCoins += ConstValue.GetCrateCoin(this.gameObject.tag);
-			Global.UserData.Coin += ConstValue.GetCrateCoin(this.gameObject.tag);
-			Global.SaveData();
-			Global.DecreaseRemainCount(this.gameObject.tag);
+			if(!Global.gfTrainMode) {
+				Global.UserData.Coin += ConstValue.GetCrateCoin(this.gameObject.tag);
+				Global.SaveData();
+				Global.DecreaseRemainCount(this.gameObject.tag);
+			}
 			Global.partCrateSuccess.transform.position = this.transform.position;
 			Global.partCrateSuccess.Play();
 			Global.partCoinUp.Play();

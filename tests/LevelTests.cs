@@ -124,6 +124,11 @@ public class LevelTests {
 		Assert.Equal(coins - 100, Global.UserData.Coin);
 		Assert.Equal(1, Global.RemainCrateCount1);
 		Assert.Equal(100, Global.gLostCoins);
+		// The last block crate set in place leaves glass and wood crates to finish the roof with.
+		Drop("CRATE1", target, 0);
+		Assert.Equal(0, Global.RemainCrateCount1);
+		Host.Frame();
+		Assert.Equal(ConstValue.gsPlaying, Global.GameState);
 
 		GameObject ground = GameObject.Find("Ground");
 		Drop("CRATE2", ground, 0.9f);
@@ -139,7 +144,7 @@ public class LevelTests {
 		hung.GetComponent<csCrate>().HangH = 0.6f;
 		Host.Contact(hung, crane);
 		Assert.False(hung);
-		Assert.Equal(coins - 100 - 300 - 600, Global.UserData.Coin);
+		Assert.Equal(coins - 300 - 600, Global.UserData.Coin);
 		Assert.Equal(1000, Global.gLostCoins);
 
 		Drop("CRATE3", Game.Tagged("WALLGROUP"), 0);
@@ -190,6 +195,14 @@ public class LevelTests {
 		Assert.Equal(coins + 300, Global.UserData.Coin);
 		Assert.Equal(1, Global.CompleteCrateCount);
 		Assert.Equal(1, Global.RemainCrateCount2);
+
+		Game.Level(1, true);
+		coins = Global.UserData.Coin;
+		int left = Global.RemainCrateCount2;
+		Drop("CRATE2", Game.Tagged("RUBBISH"), 0);
+		Assert.Equal(coins, Global.UserData.Coin);
+		Assert.Equal(300, Global.gGetCoins);
+		Assert.Equal(left, Global.RemainCrateCount2);
 	}
 
 	[Fact]
