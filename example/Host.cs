@@ -43,10 +43,13 @@ public static class Host {
 			if(started.Contains(m) && m && m.enabled && m.gameObject.activeInHierarchy) m.Call(message);
 	}
 
-	public static void Frame() {
+	// A frame may run no fixed step, as Unity's do when they come faster than the physics step.
+	public static void Frame(bool fixedStep = true) {
 		StartNew();
-		Each("FixedUpdate");
-		Joints();
+		if(fixedStep) {
+			Each("FixedUpdate");
+			Joints();
+		}
 		StartNew();
 		Each("Update");
 		foreach(MonoBehaviour m in Live().ToList()) {

@@ -13,11 +13,11 @@ public class csBodyRot : MonoBehaviour {
 		Global.LoadData();
 		// Lower-left slider for body rotation.
 		touchArea = new Rect(0f, Screen.height * 0.13f, Screen.width * 0.1f, Screen.height * 0.28f);
-		catchArea = new Rect(0f, Screen.height * 0.27f, Screen.width * 0.1f, Screen.height * 0.1f);
+		catchArea = new Rect(0f, Screen.height * 0.22f, Screen.width * 0.1f, Screen.height * 0.1f);
 	}
 	
 	// Update is called once per frame
-	void FixedUpdate () {
+	void Update () {
 		if(Global.gGamePaused) return;
 		if(Global.GameState == ConstValue.gsFinished) return;
 		if(Application.platform == RuntimePlatform.IPhonePlayer || Application.platform == RuntimePlatform.Android) {

@@ -15,7 +15,7 @@ public class csBrake : MonoBehaviour {
 	}
 	
 	// Update is called once per frame
-	void FixedUpdate () {
+	void Update () {
 		if(Global.gGamePaused) return;
 		if(Global.GameState == ConstValue.gsFinished) return;
 		if(Application.platform == RuntimePlatform.IPhonePlayer || Application.platform == RuntimePlatform.Android) {

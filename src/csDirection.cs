@@ -19,7 +19,7 @@ public class csDirection : MonoBehaviour {
 		touchArea = new Rect (Screen.width * 0.3f,Screen.height * 0.8f,Screen.width * 0.1f, Screen.height * 0.2f);
 	}
 	
-	void FixedUpdate () {
+	void Update () {
 		if (Global.gGamePaused) return;
 		if (Global.GameState == ConstValue.gsFinished) return;
 

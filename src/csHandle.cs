@@ -107,11 +107,11 @@ public class csHandle : MonoBehaviour {
 
 							}
 						}
-						if(touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled){
-							if(Global.HandleId == touch.fingerId)
-								Global.HandleId = -1;
-						} 
 					}
+					if(touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled){
+						if(Global.HandleId == touch.fingerId)
+							Global.HandleId = -1;
+					} 
 				}
 			}
 			// With no steering finger the wheel returns toward zero by 100 degrees per step, so

@@ -16,7 +16,7 @@ public class csMotor : MonoBehaviour {
 		touchArea = new Rect (Screen.width * 0.85f,Screen.height * 0.8f,Screen.width * 0.15f, Screen.height * 0.2f);
 	}
 	
-	void FixedUpdate () {
+	void Update () {
 		if (Global.gGamePaused) return;
 		if (Global.GameState == ConstValue.gsFinished) return;
 

@@ -15,14 +15,14 @@ public class csRope : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		Global.LoadData ();
-		// The strip covers 13%-41% of the height, and the catch band (27%-37%) sits in the middle
+		// The strip covers 13%-41% of the height, and the catch band (22%-32%) sits in the middle
 		// of it.
 		touchArea = new Rect (Screen.width * 0.9f, Screen.height*0.13f, Screen.width * 0.1f, Screen.height * 0.28f);
-		catchArea = new Rect (Screen.width * 0.9f, Screen.height*0.27f, Screen.width * 0.1f, Screen.height * 0.1f);
+		catchArea = new Rect (Screen.width * 0.9f, Screen.height*0.22f, Screen.width * 0.1f, Screen.height * 0.1f);
 		
 	}
 	
-	void FixedUpdate () {
+	void Update () {
 		if (Global.gGamePaused) return;
 		if (Global.GameState == ConstValue.gsFinished) return;
 

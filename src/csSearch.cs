@@ -20,7 +20,7 @@ public class csSearch : MonoBehaviour {
 		touchArea = new Rect (Screen.width*0.8f,Screen.height * 0.13f,Screen.width * 0.1f, Screen.height*0.15f);
 	}
 	
-	void FixedUpdate () {
+	void Update () {
 		if (Global.gGamePaused) return;
 		if (Global.GameState == ConstValue.gsFinished) return;
 

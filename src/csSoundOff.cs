@@ -15,8 +15,8 @@ public class csSoundOff: MonoBehaviour {
 	}
 	
 	// Update is called once per frame
-	void FixedUpdate () {
-		// Runs in FixedUpdate, so a held touch toggles the setting on every physics step it lasts.
+	void Update () {
+		// Only a press that starts in this frame toggles, so a held touch toggles once.
 		if(Global.GameState == ConstValue.gsFinished) return;
 		if(Application.platform == RuntimePlatform.IPhonePlayer || Application.platform == RuntimePlatform.Android) {
 			int i = Input.touchCount;
@@ -28,14 +28,14 @@ public class csSoundOff: MonoBehaviour {
 					Touch touch = Input.GetTouch(j);
 					curPos = ScreenToGUIPoint(touch.position);
 					
-					if(touchArea.Contains(curPos)) {
-						// Each touch in the zone flips the setting, so two fingers cancel out.
+					if(touchArea.Contains(curPos) && touch.phase == TouchPhase.Began) {
+						// Each touch landing in the zone flips the setting, so two fingers cancel out.
 						Global.fSoundOff = !Global.fSoundOff;
 					}
 				}
 			}
 		}else {
-			if(Input.GetMouseButton(0)) {
+			if(Input.GetMouseButtonDown(0)) {
 				curPos = ScreenToGUIPoint(Input.mousePosition);
 				
 				if(touchArea.Contains(curPos)) {

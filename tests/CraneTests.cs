@@ -20,10 +20,11 @@ public class CraneTests {
 		Assert.Equal(new[] { 20f, 20f, 0f }, new[] { m.BL_Col.motorTorque, m.BR_Col.motorTorque, m.BL_Col.brakeTorque });
 		Host.Hold(KeyCode.End, 2);
 		Assert.Equal(new[] { 0f, 50f, 50f }, new[] { m.BL_Col.motorTorque, m.BL_Col.brakeTorque, m.BR_Col.brakeTorque });
-		Host.Frame();
+		// The keys are read in Update, so the wheels follow them at the next fixed step.
+		Host.Frames(2);
 		Assert.Equal(10f, m.BR_Col.brakeTorque);
 		Global.fIsForward = false;
-		Host.Hold(KeyCode.Home, 1);
+		Host.Hold(KeyCode.Home, 2);
 		Assert.Equal(-20f, m.BR_Col.motorTorque);
 		m.FL_Col.rpm = 300;
 		Host.Hold(KeyCode.Home, 1);
@@ -58,25 +59,47 @@ public class CraneTests {
 		Host.Frame();
 		Assert.Equal(-1, Global.RopeId);
 		Input.touches.RemoveAt(2);
-		Touch(5, 0.95f, 0.3f);
+		// The catch bands sit on the strips' middles, so a finger just above one takes it.
+		Touch(5, 0.95f, 0.25f);
 		Host.Frame();
 		Assert.Equal(5, Global.RopeId);
 		Input.touches[2] = new Touch { fingerId = 5, position = new Vector2(0.95f * Screen.width, 0.8f * Screen.height), phase = TouchPhase.Moved };
 		Host.Frame();
 		Assert.Equal(5, Global.RopeId);
 		Assert.Equal(-0.5f, Global.gStepRope, 3);
+		Touch(6, 0.05f, 0.25f);
+		Host.Frame();
+		Assert.Equal(6, Global.BodyRotId);
+		Assert.Equal(-0.143f, Global.gRotBodyAngle, 3);
 
+		// Fingers lifted in a frame that runs no fixed step.
 		Input.touches.Clear();
 		Touch(3, 0.9f, 0.9f, TouchPhase.Ended);
 		Touch(5, 0.95f, 0.2f, TouchPhase.Ended);
-		Host.Frame();
-		Assert.Equal(new[] { -1f, 0f, -1f, 0f }, new[] { Global.MotorId, Global.Motor, Global.RopeId, Global.gStepRope });
+		Touch(6, 0.05f, 0.25f, TouchPhase.Ended);
+		Host.Frame(false);
+		Assert.Equal(new[] { -1f, 0f, -1f, 0f, -1f, 0f }, new[] { Global.MotorId, Global.Motor, Global.RopeId, Global.gStepRope, Global.BodyRotId, Global.gRotBodyAngle });
 
+		Input.touches.Clear();
 		Touch(7, 0.35f, 0.9f);
 		Host.Frame();
 		Input.touches[0] = new Touch { fingerId = 7, position = new Vector2(0.35f * Screen.width, 0.05f * Screen.height), phase = TouchPhase.Ended };
-		Host.Frame();
+		Host.Frame(false);
 		Assert.False(Global.fIsForward);
+
+		// The steering finger lifted at the wheel's centre frees it while another finger stays down.
+		Input.touches.Clear();
+		Touch(3, 0.9f, 0.9f);
+		Touch(8, 0.25f, 0.85f);
+		Host.Frame();
+		Assert.Equal(8, Global.HandleId);
+		Input.touches[1] = new Touch { fingerId = 8, position = new Vector2(0.25f * Screen.width, 0.25f * Screen.height), phase = TouchPhase.Moved };
+		Host.Frame();
+		Assert.True(Global.curHandleSteer < -30);
+		Input.touches[1] = new Touch { fingerId = 8, position = new Vector2(0.15f * Screen.width, 0.15f * Screen.height), phase = TouchPhase.Ended };
+		Host.Frame();
+		Assert.Equal(-1, Global.HandleId);
+		Assert.Equal(0f, Global.curHandleSteer);
 	}
 
 	[Fact]

@@ -4,7 +4,7 @@ using Xunit;
 public class ViewTests {
 	static void Hold(float x, float y, int frames) {
 		Input.mousePosition = new Vector3(x * Screen.width, (1 - y) * Screen.height, 0);
-		Input.mouseHeld = true;
+		Input.mouseHeld = Input.mouseDown = true;
 		Host.Frames(frames);
 		Input.mouseHeld = false;
 	}
@@ -29,6 +29,8 @@ public class ViewTests {
 		Assert.Equal(new[] { 0f, -1f, 0f }, new[] { Global.Motor, Global.MotorId, Global.FindViewId });
 		Host.Frame();
 		Assert.False(Global.fSearchState);
+		// The cameras update before the search zone reads the lift, so they follow a frame later.
+		Host.Frame();
 		Assert.True(cc.cams[0].enabled);
 
 		int ads = AdManager.requests;
@@ -96,7 +98,7 @@ public class ViewTests {
 		Host.Hold(KeyCode.End, 1);
 		Assert.True(s.SndBrake.isPlaying);
 
-		Hold(0.75f, 0.05f, 1);
+		Hold(0.75f, 0.05f, 2);
 		Assert.True(Global.fSoundOff);
 		Hold(0.75f, 0.05f, 1);
 		Assert.False(Global.fSoundOff);
