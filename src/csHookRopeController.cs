@@ -94,8 +94,8 @@ public class csHookRopeController : MonoBehaviour {
 			autoStep = -ConstValue.cMaxStepRope - Global.gRotArmAngle * 2 * ConstValue.cMaxStepRope;
 			
 			bool fCrateAtt = false;
-			// If this branch runs without any ray hit, hit1.collider is null.
-			if(hit1.collider.gameObject.tag.Length >= 5 && hit1.collider.gameObject.tag.Substring(0, 5) == "CRATE"){
+			// Without any ray hit, hit1.collider is null and nothing is under the hook.
+			if(hit1.collider != null && hit1.collider.gameObject.tag.Length >= 5 && hit1.collider.gameObject.tag.Substring(0, 5) == "CRATE"){
 				fCrateAtt = true;
 			}
 			// An empty hook above a crate is not pulled back, so it can touch and grab it.

@@ -29,6 +29,13 @@ public class HookTests {
 		Host.Contact(rope.Hook.gameObject, other);
 		Assert.Same(crate.transform, Global.tAttatchedCrate);
 
+		// Lowered where no collider lies below, the crate is pulled back in.
+		GameObject ground = GameObject.Find("Ground");
+		ground.SetActive(false);
+		Host.Hold(KeyCode.Q, 10);
+		Assert.InRange(crate.transform.position.y, 1.1f, 1.4f);
+		ground.SetActive(true);
+
 		Host.Tap(0.3f, 0.9f);
 		Assert.True(Global.fCrateAttatched);
 		Host.Tap(0.55f, 0.9f);
