@@ -15,7 +15,7 @@ public class GLeaderboard : MonoBehaviour {
 	public static string NEXTACTION_NONE = "NextActonNone";
 	
 	/// <summary>
-	/// Holds the request to run again once sign-in succeeds. OnNextAction reads it.
+	/// Holds the request to run again once sign-in succeeds. OnNextAction reads and clears it.
 	/// </summary>
 	public static string nextAction = NEXTACTION_NONE;
 	public static string leaderboardID = string.Empty;
@@ -196,10 +196,12 @@ public class GLeaderboard : MonoBehaviour {
 			return;
 		else if(nextAction == NEXTACTION_SUBMIT)
 		{
+			nextAction = NEXTACTION_NONE;
 			SubmitScore(leaderboardID, Score);
 		}
 		else if(nextAction == NEXTACTION_SHOW)
 		{
+			nextAction = NEXTACTION_NONE;
 			ShowAllLeaderboards();
 		}
 		

@@ -54,8 +54,8 @@ public class csResultUI : MonoBehaviour {
 		lblLostCoins.text = "X " + Global.gLostCoins.ToString();
 		lblGetExps.text = "X " + Global.gGetExps.ToString();
 		int nTotal = (int) Global.LevelTime;
-		// Seconds are not zero-padded, so 65 seconds shows as "1:5".
-		lblTime.text = (nTotal/60).ToString() + ":" + (nTotal%60).ToString();
+		// Seconds are zero-padded, so 65 seconds shows as "1:05".
+		lblTime.text = (nTotal/60).ToString() + ":" + (nTotal%60).ToString("00");
 		lblBonusCoins.text = "X " + Global.gBonusCoins.ToString();
 		
 		lblAllCoins.text = "X " + Global.UserData.Coin.ToString();

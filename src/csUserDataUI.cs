@@ -44,7 +44,7 @@ public class csUserDataUI : MonoBehaviour {
 		lblExp.text = Global.UserData.Exp.ToString();
 		
 		int nTotal = (int) Global.LevelTime;
-		lblTime.text = (nTotal/60).ToString() + ":" + (nTotal%60);
+		lblTime.text = (nTotal/60).ToString() + ":" + (nTotal%60).ToString("00");
 		
 		if(Global.gPlayingLevel > 0) {
 			if(Global.waitingActiveGameObject != null) {

@@ -14,7 +14,7 @@ public class FinishTests {
 		Assert.Equal((coins - 25).ToString(), Game.Text("lblCoin"));
 		Global.UserData.Coin = coins;
 		Host.Frames(3000);
-		Assert.Equal("1:0", Game.Text("lblTime"));
+		Assert.Equal("1:00", Game.Text("lblTime"));
 
 		Game.FillTargets();
 		Assert.Equal(2000, Global.gBonusCoins);
@@ -67,8 +67,8 @@ public class FinishTests {
 		Assert.True(r.visualcamera.enabled);
 		Assert.Equal("Accomplished!", Game.Text("lblReason"));
 		Assert.Equal(Color.white.r, r.lblReason.color.r);
-		Assert.Equal(new[] { "X 1000", "X 0", "X 1", "0:2", "X 2000", "X " + Global.UserData.Coin, "X 1" },
-			new[] { Game.Text("lblGetCoins"), Game.Text("lblLostCoins"), Game.Text("lblGetExps"), Game.Text("lblTime"), Game.Text("lblBonusCoins"), Game.Text("lblAllCoins"), Game.Text("lblAllExps") });
+		Assert.Equal(new[] { "X 1000", "X 0", "X 1", "0:02", "X 2000", "X " + Global.UserData.Coin, "X 1" },
+			new[] { Game.Text("lblGetCoins"), Game.Text("lblLostCoins"), Game.Text("lblGetExps"), r.lblTime.text, Game.Text("lblBonusCoins"), Game.Text("lblAllCoins"), Game.Text("lblAllExps") });
 		Assert.True(r.btnExit.isEnabled);
 		Assert.True(r.btnGameCenter.isEnabled);
 
