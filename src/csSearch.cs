@@ -35,7 +35,7 @@ public class csSearch : MonoBehaviour {
 					if (touchArea.Contains(curPos)) {
 						if(Global.FindViewId == -1)
 							Global.FindViewId = Global.Reg_FindViewId(touch.fingerId);
-						// Set every step while the finger stays inside; leaving the zone without
+						// Set every frame while the finger stays inside; leaving the zone without
 						// lifting keeps the light on.
 						if(Global.FindViewId == touch.fingerId)
 							ProcessFind(true);
