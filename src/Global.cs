@@ -694,10 +694,10 @@ public class Global : MonoBehaviour {
 	public static void CreateNewCratePlaces()
 	{
 		ArrayList poses = new ArrayList();
-		GameObject[] poss = GameObject.FindGameObjectsWithTag("TARGETPOS");
-		for(int i=0;i<poss.Length;i++)
+		GameObject[] markers = GameObject.FindGameObjectsWithTag("TARGETPOS");
+		for(int i=0;i<markers.Length;i++)
 		{
-			poses.Add(poss[i]);
+			poses.Add(markers[i]);
 		}
 
 		int PickIndex = UnityEngine.Random.Range(0,poses.Count);
@@ -736,8 +736,8 @@ public class Global : MonoBehaviour {
 	public static void RemoveCrate(int ID)
 	{
 		for (int i = 0; i <  gCrateList.Count; i++) {
-			GameObject ac = (GameObject)gCrateList[i];
-			if (ID == ac.GetComponent<csCrate>().ID) {
+			GameObject crate = (GameObject)gCrateList[i];
+			if (ID == crate.GetComponent<csCrate>().ID) {
 				gCrateList.RemoveAt(i);
 				break;
 			}

@@ -27,29 +27,29 @@ public class csArmController : MonoBehaviour {
 		
 		// Input times the maximum step per frame, added to the current pitch.
 		rotArmAngle = Global.gRotArmAngle * ConstValue.cMaxRotArmAngle;
-		Vector3 temp = ArmBody.localEulerAngles;
-		temp.x += rotArmAngle;
+		Vector3 armAngles = ArmBody.localEulerAngles;
+		armAngles.x += rotArmAngle;
 		// Euler angles read back in 0..360, so a negative sum is wrapped first.
-		if(temp.x<=0)
-			temp.x += 360f;
+		if(armAngles.x<=0)
+			armAngles.x += 360f;
 		
 		// Keeps pitch in 280..360: 0..90 snaps to 0, 90..280 snaps to 280, and 350 stays.
-		if(temp.x <=90f)
-			temp.x = 0.0f;
-		else if(temp.x <= 280f)
-			temp.x = 280f;
-		ArmBody.localEulerAngles = temp;
+		if(armAngles.x <=90f)
+			armAngles.x = 0.0f;
+		else if(armAngles.x <= 280f)
+			armAngles.x = 280f;
+		ArmBody.localEulerAngles = armAngles;
 		
 		//Arm Extension
 		stepArmLong = -Global.gStepArmLong * ConstValue.cMaxStepArmLong;
 		// Arm length lives in the z scale, clamped to cMinArmLong..cMaxArmLong.
-		Vector3 temp1 = ArmController.localScale;
-		temp1.z += stepArmLong;
-		if(temp1.z >= ConstValue.cMaxArmLong) 
-			temp1.z = ConstValue.cMaxArmLong;
-		else if(temp1.z <= ConstValue.cMinArmLong)
-			temp1.z = ConstValue.cMinArmLong;
-		ArmController.localScale = temp1; 
+		Vector3 armScale = ArmController.localScale;
+		armScale.z += stepArmLong;
+		if(armScale.z >= ConstValue.cMaxArmLong) 
+			armScale.z = ConstValue.cMaxArmLong;
+		else if(armScale.z <= ConstValue.cMinArmLong)
+			armScale.z = ConstValue.cMinArmLong;
+		ArmController.localScale = armScale; 
 		
 		// Segments snap to anchors after scaling, so they stay joined at any length.
 		Arm2.position = Arm2TargetPos.position;

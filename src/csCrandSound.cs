@@ -26,15 +26,15 @@ public class csCrandSound : MonoBehaviour {
 	void Update () {
 		if (Global.fSoundOff) return;
 
-		float k = 0;
+		float strongestInput = 0;
 		// Engine loudness follows the strongest of all driving and crane inputs; any nonzero input
 		// counts.
-		k = Mathf.Max(k, Mathf.Abs(Global.Motor));
-		k = Mathf.Max(k, Mathf.Abs(Global.gRotArmAngle));
-		k = Mathf.Max(k, Mathf.Abs(Global.gStepRope));
-		k = Mathf.Max(k, Mathf.Abs(Global.gRotBodyAngle));
-		k = Mathf.Max(k, Mathf.Abs(Global.gStepArmLong));
-		if (k > 0) {
+		strongestInput = Mathf.Max(strongestInput, Mathf.Abs(Global.Motor));
+		strongestInput = Mathf.Max(strongestInput, Mathf.Abs(Global.gRotArmAngle));
+		strongestInput = Mathf.Max(strongestInput, Mathf.Abs(Global.gStepRope));
+		strongestInput = Mathf.Max(strongestInput, Mathf.Abs(Global.gRotBodyAngle));
+		strongestInput = Mathf.Max(strongestInput, Mathf.Abs(Global.gStepArmLong));
+		if (strongestInput > 0) {
 			// Rises in 10 steps to full and fades over 20, one step per rendered frame.
 			EngineVolume += increaseStep;
 			if (EngineVolume >= 1.0f) EngineVolume = 1.0f;

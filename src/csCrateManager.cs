@@ -40,10 +40,10 @@ public class csCrateManager : MonoBehaviour
                 Instantiate(Resources.Load("CratePoses/CratePoses" + i.ToString()));
             }
 
-            GameObject[] g = GameObject.FindGameObjectsWithTag("CRATEPOS");
-            for (int i=0; i < g.Length; i++)
+            GameObject[] markers = GameObject.FindGameObjectsWithTag("CRATEPOS");
+            for (int i=0; i < markers.Length; i++)
             {
-                GameObject go = g[i];
+                GameObject go = markers[i];
 
                 GameObject newCrate = null;
                 // Crate types cycle by index: markers 0, 3 and 6 get block crates, 1, 4 and 7
@@ -65,9 +65,9 @@ public class csCrateManager : MonoBehaviour
                 Global.gCrateList.Add(newCrate);
             }
             // The markers only guide placement and are destroyed once every crate exists.
-            for (int i = 0; i < g.Length; i++)
+            for (int i = 0; i < markers.Length; i++)
             {
-                Destroy(g[i]);
+                Destroy(markers[i]);
             }
         }
         else
@@ -93,11 +93,11 @@ public class csCrateManager : MonoBehaviour
                 Instantiate(Resources.Load("CratePoses/CratePoses" + i.ToString()));
             }
 
-            GameObject[] g = GameObject.FindGameObjectsWithTag("CRATEPOS");
+            GameObject[] markers = GameObject.FindGameObjectsWithTag("CRATEPOS");
 
-            for (int i=0; i < g.Length; i++)
+            for (int i=0; i < markers.Length; i++)
             {
-                CratePosList.Add(g[i]);
+                CratePosList.Add(markers[i]);
             }
 
             int IDcount = 0;
@@ -143,9 +143,9 @@ public class csCrateManager : MonoBehaviour
                 Global.gCrateList.Add(newCrate);
                 CratePosList.RemoveAt(Index);
             }
-            for (int i = 0; i < g.Length; i++)
+            for (int i = 0; i < markers.Length; i++)
             {
-                Destroy(g[i]);
+                Destroy(markers[i]);
             }
 
             Global.CompleteCrateCount = 0;

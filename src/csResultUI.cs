@@ -69,12 +69,12 @@ public class csResultUI : MonoBehaviour {
 				fExpSubmit = true;
 				GLeaderboard.SubmitScore(ConstValue.GetLeaderboardID(-2), Global.UserData.Exp);
 	
-				kkk += "coin success and exp start\n";
+				submitLog += "coin success and exp start\n";
 			}
 			else {
 				lblGameCenterResult.text = "Submit Failed!";
 				lblGameCenterResult.alpha = 1.0f;
-	kkk += "exp failed\n";
+				submitLog += "exp failed\n";
 				}
 		}
 		if(fExpSubmit && !GLeaderboard.fProcessing) {
@@ -88,13 +88,13 @@ public class csResultUI : MonoBehaviour {
 				lvTime = Global.LevelTime;
 			}
 			GLeaderboard.SubmitScore(ConstValue.GetLeaderboardID(Global.gPlayingLevel), (int)lvTime);
-				kkk += "exp success and level start\n";
+				submitLog += "exp success and level start\n";
 			}
 			else {
 				lblGameCenterResult.text = "Submit Failed!";
 				lblGameCenterResult.alpha = 1.0f;
 	
-	kkk += "exp failed\n";
+				submitLog += "exp failed\n";
 				}
 		}
 		if(fTimeSubmit && !GLeaderboard.fProcessing) {
@@ -103,13 +103,13 @@ public class csResultUI : MonoBehaviour {
 				lblGameCenterResult.text = "Submit Success!";
 				lblGameCenterResult.alpha = 1.0f;
 	
-	kkk += "level success";
+				submitLog += "level success";
 			}
 			else {
 				lblGameCenterResult.text = "Submit Failed!";
 				lblGameCenterResult.alpha = 1.0f;
 	
-	kkk += "level failed";
+				submitLog += "level failed";
 			}
 		}
 	}
@@ -128,9 +128,9 @@ public class csResultUI : MonoBehaviour {
 	private void btnGameCenterClick() {
 		fCoinSubmit = true;
 		GLeaderboard.SubmitScore(ConstValue.GetLeaderboardID(-1), Global.UserData.Coin);
-	kkk = "coin start\n";
+		submitLog = "coin start\n";
 	}
-	string kkk = string.Empty;
+	string submitLog = string.Empty;
 	void OnGUI() {
 	}
 }
