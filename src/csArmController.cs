@@ -22,9 +22,6 @@ public class csArmController : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		rotArmAngle = 0.0f;
-		stepArmLong = 0.0f;
-		
 		// Input times the maximum step per frame, added to the current pitch.
 		rotArmAngle = Global.gRotArmAngle * ConstValue.cMaxRotArmAngle;
 		Vector3 armAngles = ArmBody.localEulerAngles;

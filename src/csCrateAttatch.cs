@@ -57,8 +57,6 @@ public class csCrateAttatch : MonoBehaviour {
 			HookPivot = HookTargetPos;
 			transform.LookAt(other.transform);
 
-			Vector3 oldPos = other.gameObject.transform.position;
-			Vector3 oldRot = other.gameObject.transform.eulerAngles;
 			Global.tAttatchedCrate = other.transform;
 			// The crate is snapped onto the hook point before its joint is added, so the joint
 			// anchors at that pose.

@@ -132,8 +132,6 @@ public class csEncodedData
 		string outstr = string.Empty;
 		for(int i=0;i<originstr.Length;i++) {
 			int basePos = i % baseCount;
-			int x1 = encodingCharToInt(originstr.Substring(i,1));
-			int x2 = encodingCharToInt(basestr.Substring(basePos,1));
 			// Sums are joined as plain decimal text with no padding, so decoding in three-digit
 			// groups only lines up while every sum has exactly three digits.
 			outstr += (encodingCharToInt(originstr.Substring(i,1)) + encodingCharToInt(basestr.Substring(basePos,1))).ToString().ToLower();

@@ -111,7 +111,6 @@ public class csSaveLoad
 	/// deserialization throw.
 	/// </summary>
 	public csUserData LoadXML() {
-		int cnt = 0;
 		csUserData getdata = new csUserData();
 		
 		if(File.Exists(_filepath)) {
@@ -119,8 +118,7 @@ public class csSaveLoad
 			string _info = r.ReadToEnd();
 			r.Close();
 		
-			SaveStructure.GameItems items = new SaveStructure.GameItems(getdata);
-			items = (SaveStructure.GameItems)DeserializedObject(_info);
+			SaveStructure.GameItems items = (SaveStructure.GameItems)DeserializedObject(_info);
 			
 			getdata = items.GetUserData();
 			

@@ -226,8 +226,6 @@ public class csMainMenu : MonoBehaviour {
 
     void btnMoreGamesClick()
     {
-        string storeURL = string.Empty;
-
         AdManager.showAd();
     }
 

@@ -11,8 +11,6 @@ public class csRubbish : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-        int m;
-        m = 0;
 	}
     void OnTriggerEnter(Collider other)
     {
