@@ -86,8 +86,6 @@ public class csCrateManager : MonoBehaviour
 
             Global.gCrateList.Clear();
 
-            Global.gCrateList.Clear();
-
             for (int i = 1; i <= Global.gPlayingLevel; i++)
             {
                 Instantiate(Resources.Load("CratePoses/CratePoses" + i.ToString()));

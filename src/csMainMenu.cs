@@ -62,8 +62,6 @@ public class csMainMenu : MonoBehaviour {
         if (Global.UserData.NoAds <= 0)
         {
         }
-
-        Global.gPlayingLevel = 1;
     }
 	
 	// Update is called once per frame
