@@ -186,7 +186,7 @@ public class GLeaderboard : MonoBehaviour {
 		{
 			// This returns before the result comes back. fProcessing stays true until a submit
 			// event arrives.
-			PlayGameServices.submitScore(curleaderboardID, (long)Score );
+			PlayGameServices.submitScore(curleaderboardID, Score );
 		}
 	}
 	

@@ -65,7 +65,7 @@ public class SaveStructure : ISerializable {
 			for(int i=0;i<10;i++)
 			{
 				tData = tData*10;
-				tData = tData + ((userdata.fTrained[i] == true)?1:0);
+				tData = tData + (userdata.fTrained[i]?1:0);
 			}
 			
 
@@ -156,8 +156,8 @@ public class SaveStructure : ISerializable {
 			// Unpacks from the lowest digit into index 9 downward, mirroring the packing order.
 			for(int i=0;i<10;i++)
 			{
-				userdata.fTrained[9-i] = tintData%10 > 0?true:false;
-				tintData = (int)(tintData/10);
+				userdata.fTrained[9-i] = tintData%10 > 0;
+				tintData = tintData/10;
 			}
 
 			Encode = new csEncodedData(string.Empty, Data6);

@@ -61,10 +61,10 @@ public class csBrake : MonoBehaviour {
 	
 	void ProcessBrake() {
 		// The brake only applies above the zone's bottom edge.
-		if(curPos.y < (float)(touchArea.y + touchArea.height)) {
+		if(curPos.y < touchArea.y + touchArea.height) {
 			// Reaches 1 at 70% down the zone and grows past 1 below that, e.g. 0.35 height gives
 			// 0.5.
-			Global.Brake = (curPos.y - (float)(touchArea.y)) / ((touchArea.height) * 0.7f);
+			Global.Brake = (curPos.y - touchArea.y) / (touchArea.height * 0.7f);
 			
 			// Braking cuts motor input.
 			Global.Motor = 0f;

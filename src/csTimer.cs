@@ -62,8 +62,8 @@ public class csTimer : MonoBehaviour
 
             // The rock drops 1.5 units for each level below 10: level 1 puts it at y = -13.5,
             // level 10 at 0.
-            float newY = -(float)(10 - Global.gPlayingLevel)*1.5f;
-            tRock.transform.position = new Vector3(tRock.position.x, newY, tRock.position.z);
+            float newY = -(10 - Global.gPlayingLevel)*1.5f;
+            tRock.position = new Vector3(tRock.position.x, newY, tRock.position.z);
 
             if (GoogleAnalytics.instance)
             {
