@@ -30,7 +30,7 @@ public class csCraneMove : MonoBehaviour {
 
 		// Ground speed from the front-left wheel: circumference 2πr times rpm/60 gives units per
 		// second; the absolute value makes it direction-free.
-		Global.curSpeed_s = Mathf.Abs(FL_Col.radius * 2 * 3.1415927f * FL_Col.rpm / 60);
+		Global.curSpeed_s = Mathf.Abs(FL_Col.radius * 2 * Mathf.PI * FL_Col.rpm / 60);
 		Global.curSpeed_h = Global.GetHourSpeed (Global.curSpeed_s);
 		float fMax = 0.0f;
 		if (Global.fIsForward)

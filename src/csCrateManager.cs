@@ -17,7 +17,7 @@ public class csCrateManager : MonoBehaviour
         }
         // Each of Level1..Level10 must be in the scene and active here, because GameObject.Find
         // returns null for missing or inactive objects.
-        for (int i = 1; i <= 10; i++)
+        for (int i = 1; i <= ConstValue.LevelCount; i++)
         {
             GameObject goLevel = GameObject.Find("Level" + i.ToString());
             goLevel.SetActive(false);
@@ -48,16 +48,16 @@ public class csCrateManager : MonoBehaviour
                 GameObject newCrate = null;
                 // Crate types cycle by index: markers 0, 3 and 6 get block crates, 1, 4 and 7
                 // glass, 2, 5 and 8 wood.
-                if (i % 3 == 0)
+                if (i % ConstValue.CrateKind == 0)
                 {
                     // Crates spawn one unit above their marker, with the marker's rotation.
                     newCrate = Instantiate(Resources.Load("pfCrates/BlockCrate"), new Vector3(go.transform.position.x, go.transform.position.y + 1, go.transform.position.z), go.transform.rotation) as GameObject;
                 }
-                else if (i % 3 == 1)
+                else if (i % ConstValue.CrateKind == 1)
                 {
                     newCrate = Instantiate(Resources.Load("pfCrates/GlassCrate"), new Vector3(go.transform.position.x, go.transform.position.y + 1, go.transform.position.z), go.transform.rotation) as GameObject;
                 }
-                else if (i % 3 == 2)
+                else if (i % ConstValue.CrateKind == 2)
                 {
                     newCrate = Instantiate(Resources.Load("pfCrates/WoodCrate"), new Vector3(go.transform.position.x, go.transform.position.y + 1, go.transform.position.z), go.transform.rotation) as GameObject;
                 }

@@ -214,9 +214,9 @@ public class csMainMenu : MonoBehaviour {
     void btnNextClick()
     {
         selectedLevel++;
-        if (selectedLevel > 10)
+        if (selectedLevel > ConstValue.LevelCount)
         {
-            selectedLevel = 10;
+            selectedLevel = ConstValue.LevelCount;
         }
         
             spriteLevel.spriteName = "Level" + selectedLevel.ToString();
