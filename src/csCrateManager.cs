@@ -167,7 +167,7 @@ public class csCrateManager : MonoBehaviour
     /// <summary>
     /// Markers not yet used by the random placement.
     /// </summary>
-    private System.Collections.ArrayList CratePosList = new System.Collections.ArrayList();
+    private ArrayList CratePosList = new ArrayList();
 	// Update is called once per frame
 	void Update ()
 	{
