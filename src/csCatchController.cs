@@ -29,9 +29,9 @@ public class csCatchController : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Zeroes the world pitch every frame, even after the game is finished.
-		Vector3 HookAndRopeRot = transform.eulerAngles;
-		HookAndRopeRot.x = 0;
-		transform.eulerAngles = HookAndRopeRot;
+		Vector3 rot = transform.eulerAngles;
+		rot.x = 0;
+		transform.eulerAngles = rot;
 
 		if(Global.GameState == ConstValue.gsFinished)
 			return;
